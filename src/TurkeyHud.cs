@@ -109,6 +109,7 @@ namespace TurkeyBoss
                     // back once the boss is gone.
                     GuiManager.InteractionLayer.m_message.Priority = int.MinValue;
                     GuiManager.InteractionLayer.MessageVisible = false;
+                    GuiManager.InteractionLayer.MessageTimerVisible = false;
                     m_updatedBossBar = false;
                 }
             }
