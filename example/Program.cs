@@ -12,6 +12,6 @@ var layer = GuiManager.InteractionLayer;
 do
 {
     boss.Damage.Health -= 250;
-    TestComponent.Instance.Update();
+    BossBarComponent.Instance.Update();
     Console.WriteLine($"visible={layer.MessageVisible} timerVisible={layer.MessageTimerVisible} text={layer.m_message.Text} priority={layer.m_message.Priority} fill={layer.MessageTimer}");
 } while (boss.Alive);

@@ -24,7 +24,7 @@ namespace TurkeyBoss
         [HarmonyPatch(typeof(GS_Startup), nameof(GS_Startup.Enter)), HarmonyPrefix]
         public static void GameInit()
         {
-            TestComponent.Init();
+            BossBarComponent.Init();
         }
 
         [HarmonyPatch(typeof(Enemies.EnemyGroup), nameof(Enemies.EnemyGroup.RegisterMember)), HarmonyPrefix]
@@ -34,27 +34,27 @@ namespace TurkeyBoss
             // tracked one.
             if (enemyAgent.EnemyDataID == 1009)
             {
-                TestComponent.Instance.currentBoss = enemyAgent;
+                BossBarComponent.Instance.currentBoss = enemyAgent;
             }
         }
     }
 
-    public sealed class TestComponent : MonoBehaviour
+    public sealed class BossBarComponent : MonoBehaviour
     {
-        static TestComponent()
+        static BossBarComponent()
         {
             // The type must be registered with IL2CPP before AddComponent can create it.
-            ClassInjector.RegisterTypeInIl2Cpp<TestComponent>();
+            ClassInjector.RegisterTypeInIl2Cpp<BossBarComponent>();
         }
 
-        public TestComponent(IntPtr ptr) : base(ptr)
+        public BossBarComponent(IntPtr ptr) : base(ptr)
         {
 
         }
 
-        private static TestComponent s_instance;
+        private static BossBarComponent s_instance;
 
-        public static TestComponent Instance
+        public static BossBarComponent Instance
         {
             get
             {
@@ -74,7 +74,7 @@ namespace TurkeyBoss
             {
                 GameObject injectComponent = new GameObject("Test");
 
-                s_instance = injectComponent.AddComponent<TestComponent>();
+                s_instance = injectComponent.AddComponent<BossBarComponent>();
                 // The host object survives scene loads, keeping the singleton and its Update
                 // alive.
                 DontDestroyOnLoad(injectComponent);

@@ -22,16 +22,16 @@ public class TurkeyHudTests
     {
         var first = Spawn(1009);
         Spawn(20);
-        Assert.Same(first, TestComponent.Instance.currentBoss);
+        Assert.Same(first, BossBarComponent.Instance.currentBoss);
         var second = Spawn(1009);
-        Assert.Same(second, TestComponent.Instance.currentBoss);
+        Assert.Same(second, BossBarComponent.Instance.currentBoss);
     }
 
     [Fact]
     public void ShowsTheBossBar()
     {
         Spawn(1009, 250);
-        TestComponent.Instance.Update();
+        BossBarComponent.Instance.Update();
         var layer = GuiManager.InteractionLayer;
         Assert.Equal("<size=200%>Turkey</size>", layer.m_message.Text);
         Assert.Equal(int.MaxValue, layer.m_message.Priority);
@@ -43,15 +43,15 @@ public class TurkeyHudTests
     public void HidesOnceAfterDeath()
     {
         var boss = Spawn(1009);
-        TestComponent.Instance.Update();
+        BossBarComponent.Instance.Update();
         boss.Damage.Health = 0;
-        TestComponent.Instance.Update();
+        BossBarComponent.Instance.Update();
         var layer = GuiManager.InteractionLayer;
         Assert.False(layer.MessageVisible);
         Assert.Equal(int.MinValue, layer.m_message.Priority);
         layer.SetMessage("door", ePUIMessageStyle.READOUT, 5);
         layer.MessageVisible = true;
-        TestComponent.Instance.Update();
+        BossBarComponent.Instance.Update();
         Assert.True(layer.MessageVisible);
         Assert.Equal("door", layer.m_message.Text);
     }
